@@ -13,7 +13,7 @@ public class OpenNotebook : MonoBehaviour
         Time.timeScale = 0;//this pauses the game
         c.gameObject.SetActive(true);
 
-        if (GameObject.Find("Image").activeSelf&&b==0)
+        if (image.activeSelf&&b==0)
         {
             od.SetActive(true);
             b += 1;
