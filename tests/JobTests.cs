@@ -17,6 +17,7 @@ public class JobTests
         foreach (var go in GameObject.FindObjectsOfType<GameObject>()) Object.Destroy(go);
         Time.timeScale = 1;
         Func.runState = 0;
+        Sound.intance = null;
         Input.SetAxis("Horizontal", 0);
         Input.SetAxis("Vertical", 0);
         Game.Load();
@@ -54,6 +55,10 @@ public class JobTests
         Run("wait 1");
         Assert.Null(Find("item"));
         Assert.True(Find("gb").GetComponent<Rigidbody2D>().velocity.x > 0);
+        //the ground clicked on the way: the item is picked, the ground stays
+        Play("press play", "click 4 1", "wait 1", "click 0 -1", "wait 1");
+        Assert.Null(Find("item"));
+        Assert.NotNull(Find("ground"));
     }
 
     [Fact]
@@ -163,6 +168,8 @@ public class JobTests
         Play("press play");
         Run(KidRun);
         Run("press next");
+        Assert.Single(GameObject.FindObjectsOfType<GameObject>(), go => go.name == "Music");
+        SceneManager.LoadScene(0);//the menu again
         Assert.Single(GameObject.FindObjectsOfType<GameObject>(), go => go.name == "Music");
     }
 

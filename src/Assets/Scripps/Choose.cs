@@ -74,14 +74,14 @@ public class Choose : MonoBehaviour
 
     IEnumerator disableInTime() 
     {
-        
+        GameObject picked = selected;//selected changes when the player clicks something else on the way
         while (!mt.reached())//reached is a function which basically returns true or false dependind on if the player is arrived at x
         {
             yield return null;
         }
         Debug.Log("hello world");
-        selected.SetActive(false);
-        go = selected;
+        picked.SetActive(false);
+        go = picked;
     }
 
     IEnumerator moveAfter5()

@@ -13,10 +13,14 @@ public class Sound : MonoBehaviour
         {
             intance = this;
         }
-        if (intance != null)
+        if (intance == this)
         {
 
             DontDestroyOnLoad(Music); //doesnt destroy it when load scene
+        }
+        else
+        {
+            Destroy(Music);//the music already exists
         }
      
     }
